@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RaceNext : MonoBehaviour {
+
+    // Use this for initialization
+    void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
