@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Same lock and selection logic as LevelsController, but with no click sound or ads. Its static
-/// LevelNo is separate from LevelsController.LevelNo, which is the one LevelManager reads.
+/// LevelNo is handed on to LevelsController.LevelNo, which is the one LevelManager reads.
 /// </summary>
 public class LevelsControllerAhead : MonoBehaviour {
 
@@ -144,7 +144,7 @@ public class LevelsControllerAhead : MonoBehaviour {
 	IEnumerator mainMenu()
 	{
         loading.SetActive(true);
-       
+        LevelsController.LevelNo = LevelNo;
 
         yield return new WaitForSeconds(5f);
         Application.LoadLevel(3);

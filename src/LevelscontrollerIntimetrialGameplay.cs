@@ -6,8 +6,8 @@ using UnityEngine.UI;
 public class LevelscontrollerIntimetrialGameplay : MonoBehaviour
 {
     /// <summary>
-    /// Read by the loaded gameplay scene to pick the time-trial level; it is static so it survives
-    /// the scene load.
+    /// The chosen time-trial level, handed on to LevelsController.LevelNo, which the loaded
+    /// gameplay scene reads.
     /// </summary>
     public static int LevelNo;
     public GameObject[] locks;
@@ -173,6 +173,7 @@ public class LevelscontrollerIntimetrialGameplay : MonoBehaviour
     IEnumerator mainMenu()
     {
         loading.SetActive(true);
+        LevelsController.LevelNo = LevelNo;
         yield return new WaitForSeconds(5f);
         Application.LoadLevel(3);
     }

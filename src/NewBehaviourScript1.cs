@@ -104,6 +104,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		print ("GotHere");
 		ModePanel.SetActive (false);
 		loadingPanel.SetActive (true);
+		LevelsControllerRace.LevelNo = LevelNo;
 		// The loading panel shows five seconds, then build index 4 loads for every level.
 		yield return new WaitForSeconds (5);
 		Application.LoadLevel (4);

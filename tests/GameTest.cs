@@ -1,0 +1,27 @@
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// Each test starts with no saved preferences and plays through the console player, as a person
+/// would at the console.
+/// </summary>
+public abstract class GameTest
+{
+    protected Player game;
+
+    protected GameTest() => PlayerPrefs.DeleteAll();
+
+    /// <summary>Starts the player and loads the scene, as its scripts would.</summary>
+    protected void Open(int scene)
+    {
+        game = new Player();
+        if (scene > 0)
+            Application.LoadLevel(scene);
+    }
+
+    protected string Run(params string[] lines) => string.Concat(lines.Select(game.Run));
+
+    protected T Script<T>() where T : Component => (T)game.Find(typeof(T).Name);
+
+    protected static GameObject Named(string name) => Engine.Objects.First(o => o.name == name);
+}
