@@ -1,5 +1,9 @@
 using System.Linq;
 using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics and PlayerPrefs, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Each test starts with no saved preferences and plays through the console player, as a person
@@ -24,4 +28,8 @@ public abstract class GameTest
     protected T Script<T>() where T : Component => (T)game.Find(typeof(T).Name);
 
     protected static GameObject Named(string name) => Engine.Objects.First(o => o.name == name);
+
+    protected static bool[] Shown(GameObject[] objects, int count) => objects.Take(count).Select(o => o.activeSelf).ToArray();
+
+    protected static int Count(string output, string line) => output.Split('\n').Count(l => l.Trim() == line);
 }
