@@ -223,7 +223,7 @@ public class Player
         }
 
         var scripts = new List<GameObject>();
-        foreach (var type in scene < Scenes.Length ? Scenes[scene].Concat(scene >= 2 ? InGame : Type.EmptyTypes) : Type.EmptyTypes)
+        foreach (var type in Scenes[scene].Concat(scene >= 2 ? InGame : Type.EmptyTypes))
         {
             var go = Make(type.Name, "Untagged", false);
             Fill(go.AddComponent(type));
