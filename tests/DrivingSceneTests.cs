@@ -6,6 +6,9 @@ public class DrivingSceneTests : GameTest
 {
     static readonly string[] Trucks = { "Truck1", "Truck2", "Truck3", "Truck4", "Truck5" };
 
+    /// <summary>The skybox of levels 1 to 8, the same in the driving and the race scenes.</summary>
+    static readonly string[] LevelSkyboxes = { "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxForest", "skyboxDesert" };
+
     static bool[] OnlyTruck(int t) => Trucks.Select((name, i) => i == t - 1).ToArray();
 
     static bool[] TrucksShown() => Trucks.Select(name => Named(name).activeSelf).ToArray();
@@ -83,7 +86,6 @@ public class DrivingSceneTests : GameTest
     [Fact]
     public void LevelSceneShowsOnlyTheChosenTruckAndEachLevelWithItsSkyboxAndStart()
     {
-        var skyboxes = new[] { "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxForest", "skyboxDesert" };
         PlayerPrefs.SetInt("T", 4);
         for (int n = 1; n <= 8; n++)
         {
@@ -93,7 +95,7 @@ public class DrivingSceneTests : GameTest
 
             Assert.Equal(OnlyTruck(4), TrucksShown());
             Assert.Equal(Enumerable.Range(1, 9).Select(i => i == n).ToArray(), Shown(Script<LevelManager>().levels, 9));
-            Assert.Equal(skyboxes[n - 1], RenderSettings.skybox.name);
+            Assert.Equal(LevelSkyboxes[n - 1], RenderSettings.skybox.name);
             Assert.Equal(n == 1 ? new Vector3() : Named("pos" + (n - 1)).transform.position, Named("Truck4").transform.position);
         }
     }
@@ -147,7 +149,6 @@ public class DrivingSceneTests : GameTest
     [Fact]
     public void RaceSceneShowsTheChosenTruckAndEachLevelsOpponentAtItsStartUnderItsSkybox()
     {
-        var skyboxes = new[] { "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxDesert", "skyboxForest", "skyboxSnow", "skyboxForest", "skyboxDesert" };
         PlayerPrefs.SetInt("T", 3);
         for (int n = 1; n <= 8; n++)
         {
@@ -158,7 +159,7 @@ public class DrivingSceneTests : GameTest
             Assert.Equal(OnlyTruck(3), TrucksShown());
             Assert.Equal(Enumerable.Range(1, 8).Select(i => i == n).ToArray(), Enumerable.Range(1, 8).Select(i => Named("opp" + i).activeSelf).ToArray());
             Assert.Equal(Named("Opppos" + n).transform.position, Named("opp" + n).transform.position);
-            Assert.Equal(skyboxes[n - 1], RenderSettings.skybox.name);
+            Assert.Equal(LevelSkyboxes[n - 1], RenderSettings.skybox.name);
             Assert.Equal(n == 1 ? new Vector3() : Named("pos" + (n - 1)).transform.position, Named("Truck3").transform.position);
         }
     }
