@@ -42,10 +42,12 @@ public class Player
     readonly Dictionary<string, GameObject> named = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
     readonly List<GameObject> trucks = new List<GameObject>();
     Dictionary<GameObject, bool> reported = new Dictionary<GameObject, bool>();
+    bool loaded;
 
     public static void Main()
     {
         var player = new Player();
+        Console.Write(player.Run(""));
         string line;
         while ((line = Console.ReadLine()) != null)
             Console.Write(player.Run(line));
@@ -71,6 +73,9 @@ public class Player
         try
         {
             Execute(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            // As in Unity, a loaded scene's scripts start before input reaches them.
+            if (loaded)
+                Frame();
         }
         catch (Exception e)
         {
@@ -93,7 +98,7 @@ public class Player
         {
             case "wait":
                 for (int frames = (int)Math.Round(Number(words[1]) / FrameLength); frames > 0; frames--)
-                    Engine.Frame(FrameLength);
+                    Frame();
                 return;
             case "enter":
             case "hit":
@@ -127,6 +132,12 @@ public class Player
             ?? throw new ArgumentException("no public method " + words[0]);
         var args = words.Skip(1).Select(bool.Parse).Cast<object>().ToArray();
         method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
+    }
+
+    void Frame()
+    {
+        loaded = false;
+        Engine.Frame(FrameLength);
     }
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
@@ -191,6 +202,7 @@ public class Player
         Console.WriteLine("scene " + scene);
         named.Clear();
         trucks.Clear();
+        loaded = true;
         if (scene >= 2)
         {
             for (int i = 1; i <= 5; i++)

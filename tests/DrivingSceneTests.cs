@@ -21,8 +21,7 @@ public class DrivingSceneTests : GameTest
         for (int n = 1; n <= 3; n++)
         {
             PlayerPrefs.SetInt("Environments", n);
-            Open(2);
-            var output = Run("wait 0.02");
+            var output = Open(2);
             var environment = Script<GetEnvironment>();
 
             Assert.Equal(Enumerable.Range(1, 3).Select(i => i == n).ToArray(), Shown(environment.Environments, 3));
@@ -40,7 +39,7 @@ public class DrivingSceneTests : GameTest
         PlayerPrefs.SetInt("T", 1);
         Open(2);
         var car = Named("Traffic1").transform;
-        Run("wait 1");
+        Run("wait 0.98");
         Assert.Equal(30, car.position.z, 3);
 
         Run("hit Movetraffic Truck", "wait 4.98");
@@ -55,7 +54,7 @@ public class DrivingSceneTests : GameTest
         Assert.Contains("~Traffic1", Run("wait 0.02"));
 
         Open(0);
-        Run("wait 1");
+        Run("wait 0.98");
         Assert.Equal(15, Named("MoveTruck").transform.position.z, 3);
     }
 
@@ -65,7 +64,7 @@ public class DrivingSceneTests : GameTest
         PlayerPrefs.SetInt("T", 1);
         Open(2);
         var near = Script<PlusDetection>();
-        Run("wait 0.02", "speed 10", "enter PlusDetection Traffic 1");
+        Run("speed 10", "enter PlusDetection Traffic 1");
         Assert.True(near.plusPanel300.activeSelf);
         Assert.Equal("", near.score.text);
         Run("wait 2");
@@ -91,7 +90,6 @@ public class DrivingSceneTests : GameTest
         {
             LevelsController.LevelNo = n;
             Open(3);
-            Run("wait 0.02");
 
             Assert.Equal(OnlyTruck(4), TrucksShown());
             Assert.Equal(Enumerable.Range(1, 9).Select(i => i == n).ToArray(), Shown(Script<LevelManager>().levels, 9));
@@ -109,7 +107,7 @@ public class DrivingSceneTests : GameTest
         TimeTrialScript.playerhasreached = false;
         Open(3);
         var finish = Script<LevelCompleted>();
-        var output = Run("wait 0.02", "enter LevelCompleted Truck");
+        var output = Run("enter LevelCompleted Truck");
 
         Assert.True(TimeTrialScript.playerhasreached);
         Assert.False(finish.timetrialScriptDestroy.activeSelf);
@@ -136,7 +134,6 @@ public class DrivingSceneTests : GameTest
     {
         PlayerPrefs.SetInt("T", 1);
         Open(3);
-        Run("wait 0.02");
         for (int n = 1; n <= 8; n++)
         {
             LevelsController.LevelNo = n;
@@ -154,7 +151,6 @@ public class DrivingSceneTests : GameTest
         {
             LevelsControllerRace.LevelNo = n;
             Open(4);
-            Run("wait 0.02");
 
             Assert.Equal(OnlyTruck(3), TrucksShown());
             Assert.Equal(Enumerable.Range(1, 8).Select(i => i == n).ToArray(), Enumerable.Range(1, 8).Select(i => Named("opp" + i).activeSelf).ToArray());
@@ -171,7 +167,7 @@ public class DrivingSceneTests : GameTest
         LevelsControllerRace.LevelNo = 2;
         Open(4);
         var race = Script<RaceWin>();
-        var output = Run("wait 0.02", "enter RaceWin Truck", "enter RaceWin Truck");
+        var output = Run("enter RaceWin Truck", "enter RaceWin Truck");
 
         Assert.False(race.RccCanvass.activeSelf);
         Assert.True(race.Fireworks.activeSelf && race.FireworksSound.activeSelf && race.levelCompletePanel.activeSelf);
@@ -188,7 +184,7 @@ public class DrivingSceneTests : GameTest
         LevelsControllerRace.LevelNo = 2;
         Open(4);
         var race = Script<RaceWin>();
-        var output = Run("wait 0.02", "enter RaceWin Opponent", "enter RaceWin Truck", "enter RaceWin Truck");
+        var output = Run("enter RaceWin Opponent", "enter RaceWin Truck", "enter RaceWin Truck");
 
         Assert.True(race.levelFailedPanel.activeSelf);
         Assert.False(race.levelCompletePanel.activeSelf || race.Fireworks.activeSelf);
@@ -203,7 +199,6 @@ public class DrivingSceneTests : GameTest
     {
         PlayerPrefs.SetInt("T", 1);
         Open(4);
-        Run("wait 0.02");
         for (int n = 1; n <= 8; n++)
         {
             LevelsControllerRace.LevelNo = n;

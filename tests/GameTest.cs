@@ -15,12 +15,13 @@ public abstract class GameTest
 
     protected GameTest() => PlayerPrefs.DeleteAll();
 
-    /// <summary>Starts the player and loads the scene, as its scripts would.</summary>
-    protected void Open(int scene)
+    /// <summary>Starts the player and loads the scene, as its scripts would; an empty line starts it.</summary>
+    protected string Open(int scene)
     {
         game = new Player();
         if (scene > 0)
             Application.LoadLevel(scene);
+        return game.Run("");
     }
 
     protected string Run(params string[] lines) => string.Concat(lines.Select(game.Run));

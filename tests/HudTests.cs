@@ -10,7 +10,6 @@ public class HudTests : GameTest
         PlayerPrefs.SetInt("T", 1);
         LevelsController.LevelNo = 1;
         Open(scene);
-        Run("wait 0.02");
     }
 
     [Fact]
@@ -119,7 +118,7 @@ public class HudTests : GameTest
 
         Open(1);
         var camera = Script<cameraRotator>().transform;
-        Run("wait 1");
+        Run("wait 0.98");
         Assert.Equal(-20 * Math.Sin(Math.PI / 9), camera.position.x, 2);
         Assert.Equal(-20 * Math.Cos(Math.PI / 9), camera.position.z, 2);
         Assert.Equal(5, camera.position.y, 3);

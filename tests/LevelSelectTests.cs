@@ -13,7 +13,6 @@ public class LevelSelectTests : GameTest
             PlayerPrefs.SetInt("Level" + n, 1);
             PlayerPrefs.SetInt("LevelRc" + n, 1);
             Open(1);
-            Run("wait 0.02");
 
             var expected = Enumerable.Range(2, 9).Select(level => level != n).ToArray();
             Assert.Equal(expected, Shown(Script<LevelsController>().locks, 9));

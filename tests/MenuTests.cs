@@ -7,8 +7,7 @@ public class MenuTests : GameTest
     [Fact]
     public void LoadingScreenShowsItsAdsOnceThenLoadsTheMenuTenSecondsLater()
     {
-        Open(0);
-        var output = Run("wait 9.98");
+        var output = Open(0) + Run("wait 9.96");
 
         Assert.Equal(1, Count(output, "ad: StartApp showAd"));
         Assert.Equal(1, Count(output, "ad: Admob showInterstitial"));
@@ -42,8 +41,7 @@ public class MenuTests : GameTest
     {
         PlayerPrefs.SetInt("PlayerScore", 1234);
         PlayerPrefs.SetInt("T", 4);
-        Open(1);
-        var output = Run("wait 0.02");
+        var output = Open(1);
 
         Assert.Equal(1, Count(output, "ad: Admob removeNativeBanner LoadingToMainNat"));
         Assert.True(Named("getcoins").activeSelf);
@@ -57,7 +55,6 @@ public class MenuTests : GameTest
 
         PlayerPrefs.SetInt("FirstTime", 1);
         Open(1);
-        Run("wait 0.02");
         Assert.False(Named("getcoins").activeSelf);
     }
 
@@ -94,7 +91,8 @@ public class MenuTests : GameTest
     public void TruckChoiceShowsOnlyThatTruckAndLocksTrucksNotBought()
     {
         PlayerPrefs.SetInt("Truck4Bought", 1);
-        Open(1);
+        Open(0);
+        Run("wait 10");
         var ui = Script<MainUI>();
         var instructions = new[] { ui.InstructionPanel1, ui.InstructionPanel2, ui.InstructionPanel3, ui.InstructionPanel4, ui.InstructionPanel5 };
         var buy = new[] { null, ui.BuyTruck2, ui.BuyTruck3, ui.BuyTruck4, ui.BuyTruck5 };
@@ -112,6 +110,8 @@ public class MenuTests : GameTest
                 Assert.Equal(n != 4, locks[n - 1].activeSelf);
             }
         }
+        Run("MainUI.onTruck03", "MainUI.onForest", "wait 8");
+        Assert.True(Named("Truck3").activeSelf);
     }
 
     [Fact]

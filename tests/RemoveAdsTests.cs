@@ -10,16 +10,11 @@ public class RemoveAdsTests : GameTest
         PlayerPrefs.SetInt("T", 1);
         LevelsController.LevelNo = 1;
         LevelsControllerRace.LevelNo = 1;
-        Open(0);
-        var output = Run("wait 10", "MainUI.AfterSelectingTruck");
-        Open(2);
-        output += Run("wait 0.02", "DesertPlayUI.onPause");
-        Open(3);
-        output += Run("wait 0.02", "enter LevelCompleted Truck", "wait 4");
-        Open(4);
-        output += Run("wait 0.02", "enter RaceWin Truck");
-        Open(4);
-        output += Run("wait 0.02", "enter RaceWin Opponent", "enter RaceWin Truck");
+        var output = Open(0) + Run("wait 10", "MainUI.AfterSelectingTruck");
+        output += Open(2) + Run("DesertPlayUI.onPause");
+        output += Open(3) + Run("enter LevelCompleted Truck", "wait 4");
+        output += Open(4) + Run("enter RaceWin Truck");
+        output += Open(4) + Run("enter RaceWin Opponent", "enter RaceWin Truck");
 
         Assert.DoesNotContain("error:", output);
         Assert.Equal(1, Count(output, "scene 1"));
