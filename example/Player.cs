@@ -30,7 +30,7 @@ public class Player
             typeof(LevelsControllerAhead), typeof(LevelscontrollerIntimetrialGameplay), typeof(LevelsControllerRace),
             typeof(NewBehaviourScript1), typeof(cameraRotator),
         },
-        new[] { typeof(GetEnvironment), typeof(GetEndlessTRuck), typeof(RemoveNativeEndless), typeof(DestroyTraffic), typeof(PlusDetection), typeof(ChangeSkybox) },
+        new[] { typeof(GetEnvironment), typeof(GetEndlessTRuck), typeof(RemoveNativeEndless), typeof(DestroyTraffic), typeof(ChangeSkybox) },
         new[] { typeof(LevelManager), typeof(LevelCompleted) },
         new[] { typeof(LevelManagerRace), typeof(RaceWin) },
     };
@@ -142,9 +142,9 @@ public class Player
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-    /// <summary>The script of that class in the loaded scene (or kept from an earlier one).</summary>
+    /// <summary>The script of that class in the loaded scene (or kept from an earlier one), on an active object first.</summary>
     public Component Find(string className) =>
-        Engine.Objects.SelectMany(o => o.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == className)
+        Engine.Objects.OrderBy(o => !o.activeSelf).SelectMany(o => o.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == className)
         ?? throw new ArgumentException("no " + className + " in scene " + Application.loadedLevel);
 
     void Show(string name)
@@ -215,6 +215,13 @@ public class Player
             {
                 Fill(truck.AddComponent<GetSpeedDigital>());
                 Fill(truck.AddComponent<IncreaseFlameWithSpeed>());
+                if (scene == 2)
+                {
+                    // Each truck carries its own near-miss trigger, which reads that truck's speed.
+                    var nearMiss = truck.AddComponent<PlusDetection>();
+                    Fill(nearMiss);
+                    nearMiss.player = truck;
+                }
             }
         }
         if (scene == 2)

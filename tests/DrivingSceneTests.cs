@@ -61,7 +61,7 @@ public class DrivingSceneTests : GameTest
     [Fact]
     public void NearMissScoresThreeHundredWithinOneUnitTwoHundredFartherAndNothingAtRest()
     {
-        PlayerPrefs.SetInt("T", 1);
+        PlayerPrefs.SetInt("T", 3);
         Open(2);
         var near = Script<PlusDetection>();
         Run("speed 10", "enter PlusDetection Traffic 1");
