@@ -164,7 +164,7 @@ public class Player
             foreach (var component in go.GetComponents<Component>().Where(c => c is not Transform))
             {
                 var fields = component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
-                    .Where(f => f.DeclaringType != typeof(UnityEngine.Object) && f.DeclaringType != typeof(Behaviour))
+                    .Where(f => f.DeclaringType != typeof(UnityEngine.Object))
                     .Select(f => f.Name + "=" + Describe(f.GetValue(component)));
                 Console.WriteLine($"  {component.GetType().Name}: {string.Join(", ", fields)}");
             }
