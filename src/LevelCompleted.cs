@@ -16,6 +16,7 @@ public class LevelCompleted : MonoBehaviour
     public GameObject FireworksSound;
     public GameObject RccCanvass;
     bool once;
+    bool reached;
     int currentScore;
     public GameObject timetrialScriptDestroy;
 
@@ -73,9 +74,10 @@ if (PlayerPrefs.GetInt("ADSUNLOCK") != 1&&once)
     public void OnTriggerEnter(Collider col)
     {
 
-        // Each entry of the truck runs all of this again, including another 5000 points.
-        if (col.gameObject.tag == "Truck")
+        // Only the truck's first entry counts, so the points and the completion run once.
+        if (col.gameObject.tag == "Truck" && !reached)
         {
+            reached = true;
             // This is a static flag read by the timer, and it is set before the coroutine starts.
             TimeTrialScript.playerhasreached = true;
             timetrialScriptDestroy.SetActive(false);

@@ -104,6 +104,9 @@ public class MainUI : MonoBehaviour
         BuyTruck4.SetActive(false);
         BuyTruck5.SetActive(false);
         lockImage.SetActive(false);
+        lockImage3.SetActive(false);
+        lockImage4.SetActive(false);
+        lockImage5.SetActive(false);
         nextlock.SetActive(false);
 
         // Exactly one entry of trucks is active at a time; trucks needs five entries, with index =
@@ -127,6 +130,7 @@ public class MainUI : MonoBehaviour
 
         lockImage3.SetActive(false);
         lockImage4.SetActive(false);
+        lockImage5.SetActive(false);
         BuyTruck5.SetActive(false);
         BuyTruck3.SetActive(false);
         BuyTruck4.SetActive(false);
@@ -160,6 +164,9 @@ public class MainUI : MonoBehaviour
         BuyTruck4.SetActive(false);
         BuyTruck5.SetActive(false);
         BuyTruck2.SetActive(false);
+        lockImage.SetActive(false);
+        lockImage4.SetActive(false);
+        lockImage5.SetActive(false);
         // Shown before the ownership check; if the truck is owned, the else branch hides them
         // again.
         BuyTruck3.SetActive(true);
@@ -195,6 +202,9 @@ public class MainUI : MonoBehaviour
         BuyTruck2.SetActive(false);
         BuyTruck3.SetActive(false);
         lockImage4.SetActive(true);
+        lockImage.SetActive(false);
+        lockImage3.SetActive(false);
+        lockImage5.SetActive(false);
         BuyTruck5.SetActive(false);
         if (PlayerPrefs.GetInt("Truck4Bought") != 1)
         {
@@ -230,6 +240,9 @@ public class MainUI : MonoBehaviour
         BuyTruck3.SetActive(false);
         BuyTruck4.SetActive(false);
         lockImage5.SetActive(true);
+        lockImage.SetActive(false);
+        lockImage3.SetActive(false);
+        lockImage4.SetActive(false);
         if (PlayerPrefs.GetInt("Truck5Bought") != 1)
         {
             BuyTruck5.SetActive(true);

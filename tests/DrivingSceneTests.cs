@@ -133,10 +133,10 @@ public class DrivingSceneTests : GameTest
     public void EachFinishedLevelUnlocksTheNextAndPaysUpToLevelSeven()
     {
         PlayerPrefs.SetInt("T", 1);
-        Open(3);
         for (int n = 1; n <= 8; n++)
         {
             LevelsController.LevelNo = n;
+            Open(3);
             Run("enter LevelCompleted Truck");
             Assert.Equal(n <= 7 ? 1 : 0, PlayerPrefs.GetInt("Level" + (n + 1)));
             Assert.Equal(5000 * System.Math.Min(n, 7), PlayerPrefs.GetInt("PlayerScore"));

@@ -109,7 +109,10 @@ public class MenuTests : GameTest
                 Assert.Equal(n != 4, buy[n - 1].activeSelf);
                 Assert.Equal(n != 4, locks[n - 1].activeSelf);
             }
+            Assert.Equal(Enumerable.Range(2, 4).Select(i => i == n && n != 4).ToArray(), Shown(locks[1..], 4));
         }
+        Run("MainUI.onTruck01");
+        Assert.Equal(new bool[4], Shown(locks[1..], 4));
         Run("MainUI.onTruck03", "MainUI.onForest", "wait 8");
         Assert.True(Named("Truck3").activeSelf);
     }
